@@ -55,7 +55,7 @@ static class Ui
                 if (f.GetType().Name == "MessageBoxForm")
                 {
                     seen.Add(Get<string>(f, "msgbox_text"));
-                    Button b = Get<Button[]>(f, "buttons").FirstOrDefault(x => x != null && x.DialogResult == answer);
+                    Button b = Get<Button[]>(f, "buttons").FirstOrDefault(x => x != null && x.Text == answer.ToString());
                     if (b != null) b.PerformClick(); else f.Close();
                 }
                 else if (f.GetType().Name == "DialogForm") ((IButtonControl)f.AcceptButton).PerformClick();
@@ -103,15 +103,21 @@ static class Ui
     }
 
     /// <summary>
-    /// True when a pixel within 3 px of the world point (x, y) has the colour that test accepts.
+    /// True when a pixel within 3 px of the world point (x, y), or of the screen point, has the
+    /// colour that test accepts.
     /// </summary>
     public static bool Ink(Bitmap b, MVMainForm f, double x, double y, Func<Color, bool> test)
     {
         float[] p = Screen(f, x, y);
+        return InkAt(b, p[0], p[1], test);
+    }
+
+    public static bool InkAt(Bitmap b, float x, float y, Func<Color, bool> test)
+    {
         for (int i = -3; i <= 3; i++)
             for (int j = -3; j <= 3; j++)
             {
-                int px = (int)p[0] + i, py = (int)p[1] + j;
+                int px = (int)x + i, py = (int)y + j;
                 if (px >= 0 && py >= 0 && px < b.Width && py < b.Height && test(b.GetPixel(px, py))) return true;
             }
         return false;
