@@ -72,9 +72,7 @@ namespace MVs2
             target.x_column = x_column;
             target.y_column = y_column;
             target.visible = visible;
-            target.mvPen = new MVPen();
             mvPen.copyTo(target.mvPen);
-            target.mvLegend = new MVLegendData();
             mvLegend.copyTo(target.mvLegend);
         }
 

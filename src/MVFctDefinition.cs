@@ -68,9 +68,7 @@ namespace MVs2
             target.xmax = xmax;
             target.steps = steps;
             target.visible = visible;
-            target.mvPen = new MVPen();
             mvPen.copyTo(target.mvPen);
-            target.mvLegend = new MVLegendData();
             mvLegend.copyTo(target.mvLegend);
         }
 
