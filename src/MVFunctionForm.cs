@@ -158,18 +158,21 @@ namespace MVs2
             return true;
         }
 
+        /// <summary>
+        /// Names match by exact, case-sensitive comparison, as in MVDatasetForm.
+        /// </summary>
+        private MVFctDefinition findFct(string name)
+        {
+            return localDlgFctList.Find(delegate (MVFctDefinition x) { return 0 == string.Compare(x.name, name); });
+        }
+
         private void comboBoxName_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
                 // No selection is left after löschen: nothing to show.
                 if (this.comboBoxName.SelectedItem == null) return;
-                string txtStr = this.comboBoxName.SelectedItem.ToString();
-
-                MVFctDefinition targetFctDef = localDlgFctList.Find
-                    (delegate (MVFctDefinition x)
-                    { return 0 == string.Compare(x.name, txtStr); }
-                );
+                MVFctDefinition targetFctDef = findFct(this.comboBoxName.SelectedItem.ToString());
 
                 if (targetFctDef != null)
                 {
@@ -195,8 +198,7 @@ namespace MVs2
                     return;
                 }
 
-                string txtStr = this.comboBoxName.SelectedItem.ToString();
-                if (localDlgFctList.RemoveAll(delegate (MVFctDefinition x) { return 0 == string.Compare(x.name, txtStr); }) == 0)
+                if (!localDlgFctList.Remove(findFct(this.comboBoxName.SelectedItem.ToString())))
                 {
                     MessageBox.Show("Daten zum Löschen konnten nicht gefunden werden!");
                     return;
@@ -228,10 +230,7 @@ namespace MVs2
                 if (this.validationCheck(mvNewFct, out errStr))
                 {
                     //kontrollieren, ob das Item bereits existiert
-                    MVFctDefinition targetFct = localDlgFctList.Find
-                        (delegate (MVFctDefinition x)
-                        { return 0 == string.Compare(x.name, mvNewFct.name); }
-                    );
+                    MVFctDefinition targetFct = findFct(mvNewFct.name);
 
                     if (targetFct != null)
                     {
