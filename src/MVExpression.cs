@@ -62,9 +62,8 @@ namespace MVs2
 
         public static double getDoubleFromString(string str_value)
         {
-            // Uses the current culture, unlike the overload above, so "1.5" can parse differently
-            // on a German locale.
-            var d_value = Double.Parse(str_value.Trim());
+            // Uses the fixed culture, like the overload above, so "1.5" is 1.5 on a German locale too.
+            var d_value = Double.Parse(str_value.Trim(), cultureProvider);
             return d_value;
         }
 

@@ -77,9 +77,14 @@ public class DrawTests
         Add("5;6 7\n", 2, 1, 2);                 // two columns: "6 7" is the last field
         Add("-4 4\n-3 3 \n-2 2\n", 2, 2, 1);     // a trailing blank makes "3 " the last field
         Add(null, 2, 1, 2);
+        Add("0.5 -0.5\n1.5 -1.5\n", 2, 1, 2);    // numbers with a dot, also on a German locale
 
         Bitmap b = null;
-        var boxes = Ui.Answer(() => b = Ui.Render(f));
+        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        System.Collections.Generic.List<string> boxes;
+        try { boxes = Ui.Answer(() => b = Ui.Render(f)); }
+        finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
         Assert.Equal(2, boxes.Count);
         Assert.Contains("Datenreihe \"d1\"", boxes[0]);
         Assert.Contains("Prüfen Sie die Spaltenzahl", boxes[0]);
@@ -87,6 +92,7 @@ public class DrawTests
         Assert.False(Ui.Ink(b, f, 3, 5, Green));
         Assert.True(Ui.Ink(b, f, 4, -4, Green));
         Assert.True(Ui.Ink(b, f, 3, -3, Green) && Ui.Ink(b, f, 2, -2, Green));
+        Assert.True(Ui.Ink(b, f, 1.5, -1.5, Green));
         Ui.Close(f);
     }
 }
