@@ -360,12 +360,12 @@ namespace MVs2
 		{
 			try
 			{
-				this.pOrgFctList.Clear();
+				this.pOrgFctList?.Clear();
 				foreach (MVFctDefinition current in this.localDlgFctList)
 				{
 					this.pOrgFctList.Add(current);
 				}
-				this.pOrgDsList.Clear();
+				this.pOrgDsList?.Clear();
 				foreach (MVDatasetDefinition current2 in this.localDlgDsList)
 				{
 					this.pOrgDsList.Add(current2);

@@ -47,8 +47,6 @@ namespace MVs2
 			localDlgFctList = new List<MVFctDefinition>();
 			localDlgDsList = new List<MVDatasetDefinition>();
 
-			dialogDataChanged = false;
-
 			if (pOrgFctList != null)
 			{
 				foreach (var fd in pOrgFctList)
@@ -83,6 +81,8 @@ namespace MVs2
 			// empty.
 			checkBoxLegendVisible.Checked = pOrgSettings.legendVisible;
 			checkBoxFrame.Checked = pOrgSettings.legendFrameDraw;
+			// Cleared after the check boxes are filled, whose handlers mark the dialog as changed.
+			dialogDataChanged = false;
 		}
 		#endregion
 
@@ -272,13 +272,13 @@ namespace MVs2
 				pOrgSettings.legendVisible = checkBoxLegendVisible.Checked;
 				pOrgSettings.legendFrameDraw = checkBoxFrame.Checked;
 				// Clearing and refilling keeps the caller's list instances, so any other holder of
-				// these references sees the new contents.
-				pOrgFctList.Clear();
+				// these references sees the new contents. A null list had no entries to copy.
+				pOrgFctList?.Clear();
 				foreach (var fd in localDlgFctList)
 				{
 					pOrgFctList.Add(fd);
 				}
-				pOrgDsList.Clear();
+				pOrgDsList?.Clear();
 				foreach (var fd in localDlgDsList)
 				{
 					pOrgDsList.Add(fd);

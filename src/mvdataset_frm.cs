@@ -341,14 +341,14 @@ namespace MVs2
             try
             {
                 //Schritt 1: Daten zurücksetzen
-                this.pOrgDatasetList.Clear();
+                this.pOrgDatasetList?.Clear();
 
                 //Schritt 2: Daten aus Dialog-Liste in die Original-Liste übernehmen
                 foreach (MVDatasetDefinition mvDD in this.localDlgDatasetList)
                 {
                     // The dialog's own copies are handed over, not copied again; the local list is
                     // cleared afterwards so only the caller holds them.
-                    this.pOrgDatasetList.Add(mvDD);
+                    this.pOrgDatasetList?.Add(mvDD);
                 }
 
                 localDlgDatasetList.Clear();

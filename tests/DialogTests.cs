@@ -96,6 +96,12 @@ public class DialogTests
         Assert.Equal(DialogResult.OK, form.DialogResult);
         MVDatasetDefinition d = Assert.Single(datasets);
         Assert.Equal(("Messung 1", "/tmp/m.txt", "Tab/ /;", 3, 1, 3, true), (d.name, d.path, d.separator, d.total_columns, d.x_column, d.y_column, d.visible));
+
+        form = new MVDatasetForm(null, null);   // no list: ok still closes
+        Fill("Messung 4", "/tmp/p.txt", "2", "1", "2");
+        Assert.Empty(Click(form, "buttonAdd_Click"));
+        Assert.Empty(Click(form, "buttonOk_Click"));
+        Assert.Equal(DialogResult.OK, form.DialogResult);
     }
 
     [Fact]
@@ -171,6 +177,11 @@ public class DialogTests
         Assert.Equal(DialogResult.OK, form.DialogResult);
         Assert.Equal((true, "Gerade", 2), (fcts[0].mvLegend.active, fcts[0].mvLegend.text, fcts[0].mvLegend.position));
         Assert.Equal((true, false), (settings.legendVisible, settings.legendFrameDraw));
+
+        form = new MVLegendForm(null, null, null, settings);   // no lists: ok still closes
+        Ui.Get<CheckBox>(form, "checkBoxFrame").Checked = true;
+        Assert.Empty(Click(form, "buttonOk_Click"));
+        Assert.Equal((DialogResult.OK, true), (form.DialogResult, settings.legendFrameDraw));
     }
 
     [Fact]
