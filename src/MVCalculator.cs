@@ -98,8 +98,9 @@ End Function
 
 			VBCodeProvider provider = new VBCodeProvider();
 			CompilerResults cr = provider.CompileAssemblyFromSource(p, codeStr.ToString());
+			provider.Dispose();
 
-			if (cr.Errors.Count > 0)
+			if (cr.Errors.HasErrors)
 			{
 				return !res;
 			}
