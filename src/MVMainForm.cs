@@ -1064,9 +1064,8 @@ namespace MVs2
 
         /// <summary>
         /// Replaces the whole model from a file. The new model is parsed into a separate instance
-        /// and assigned only after its record has been read without error. A failure partway
-        /// through therefore keeps the current model, although fPath has already been changed to
-        /// the new file.
+        /// and assigned, together with fPath, only after its record has been read without error.
+        /// A failure partway through therefore keeps the current model and its path.
         /// </summary>
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -1077,11 +1076,10 @@ namespace MVs2
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    fPath = openFileDialog1.FileName;
                     // OpenOrCreate with read access can make an empty file. The dialog's
                     // CheckFileExists makes this unlikely, and a zero-length file skips parsing
-                    // entirely, leaving the current model and title untouched.
-                    FileStream bfs = new FileStream(fPath, FileMode.OpenOrCreate, FileAccess.Read);
+                    // entirely, leaving the current model, path and title untouched.
+                    FileStream bfs = new FileStream(openFileDialog1.FileName, FileMode.OpenOrCreate, FileAccess.Read);
                     fin = new BinaryReader(bfs);
                     MVModel newMVModel = new MVModel();
                     if (bfs.Length > 0)
@@ -1140,6 +1138,7 @@ namespace MVs2
                                         return;
                                     }
                                     mvModel = newMVModel;  // erst wenn completely successfully done - sonst noch alten Zustand behalten
+                                    fPath = openFileDialog1.FileName;
                                     break;
                                 // An unknown id stops the read. Its payload length is unknown, so
                                 // the remaining stream cannot be skipped reliably.
@@ -1340,14 +1339,16 @@ namespace MVs2
                                 case MVs2FileFid.FID_MVS2_MODEL:
                                     loadMVCoordSys = new MVCoordSys();
                                     mvModel.cs.copyTo(loadMVCoordSys);
-                                    // Unlike Open, this reads into the live model. On failure only
-                                    // the coordinate system is restored, so lists already read
-                                    // stay merged.
+                                    // Unlike Open, this reads into the live model. On failure the
+                                    // coordinate system and the comment are restored; lists already
+                                    // read stay merged, so the model counts as changed.
                                     if (!mvModel.readFromFile(fin))
                                     {
                                         MessageBox.Show("Fehler beim Lesen der Datei! - unbekanntes Datenformat!", "Fehler",
                                             MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                                         loadMVCoordSys.copyTo(mvModel.cs);
+                                        mvModel.mvComment = loadComment;
+                                        savedFlag = false;
                                         return;
                                     }
                                     loadMVCoordSys.copyTo(mvModel.cs);

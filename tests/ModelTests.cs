@@ -141,8 +141,15 @@ public class ModelTests
         Assert.Contains("neueren, höheren Version", Assert.Single(boxes));
         Assert.Empty(Ui.Model(f).mvFctList);
         Ui.Close(f);
-        f = Open(unknown, out boxes);
-        Assert.Contains("unbekanntes Datenformat", Assert.Single(boxes));
+        f = Ui.Main();
+        string mine = Ui.TempFile("mine.mvs2");
+        Ui.Set(f, "fPath", mine);
+        byte[] before = File.ReadAllBytes(unknown);
+        Ui.Get<OpenFileDialog>(f, "openFileDialog1").FileName = unknown;
+        Assert.Contains("unbekanntes Datenformat", Assert.Single(Ui.Answer(() => Ui.Click(f, "openToolStripMenuItem_Click"))));
+        Assert.Empty(Ui.Answer(() => Ui.Click(f, "saveToolStripMenuItem_Click")));   // Speichern keeps the current file
+        Assert.Equal(before, File.ReadAllBytes(unknown));
+        Assert.True(File.Exists(mine));
         Ui.Close(f);
     }
 }
