@@ -188,15 +188,17 @@ namespace MVs2
         {
             try
             {
-                Graphics g = pBoxMain.CreateGraphics();
-                g.SmoothingMode = SmoothingMode.AntiAlias;
-                g.Clear(Color.White);
-                drawingSetup(g);
-                drawCoordinateSystem(g);
-                drawFunctions(g);
-                drawDatasets(g);
-                drawLegend(g);
-                g.Flush();
+                using (Graphics g = pBoxMain.CreateGraphics())
+                {
+                    g.SmoothingMode = SmoothingMode.AntiAlias;
+                    g.Clear(Color.White);
+                    drawingSetup(g);
+                    drawCoordinateSystem(g);
+                    drawFunctions(g);
+                    drawDatasets(g);
+                    drawLegend(g);
+                    g.Flush();
+                }
             }
             catch (Exception ex)
             {
@@ -209,12 +211,14 @@ namespace MVs2
         {
             try
             {
-                Graphics g = pBoxMain.CreateGraphics();
-                g.SmoothingMode = SmoothingMode.AntiAlias;
-                g.Clear(Color.White);
-                drawingSetup(g);
-                drawCoordinateSystem(g);
-                g.Flush();
+                using (Graphics g = pBoxMain.CreateGraphics())
+                {
+                    g.SmoothingMode = SmoothingMode.AntiAlias;
+                    g.Clear(Color.White);
+                    drawingSetup(g);
+                    drawCoordinateSystem(g);
+                    g.Flush();
+                }
             }
             catch (Exception ex)
             {
@@ -431,6 +435,7 @@ namespace MVs2
                                 screenpt0[1] = screenpt1[1];
                             }
                             #endregion ordentliche verbindende Polylinie durch ganze Datenreihen-Datei
+                            penGraph.Dispose();
                         }
                         #endregion
                     }
@@ -547,6 +552,7 @@ namespace MVs2
                     screenpt0[1] = screenpt1[1];
                 }
                 #endregion
+                penFct.Dispose();
             }
         }// drawFunctions
         #endregion
@@ -600,7 +606,7 @@ namespace MVs2
 
             // Wenn keine Funktionen und Datenreihen sind - fertig
             nrLines = mvFctToLegendList.Count + mvDatasToLegendList.Count;
-            if (nrLines == 0) return;
+            if (nrLines == 0) { penAxis.Dispose(); MVLEGEND_FONT.Dispose(); textBrush.Dispose(); return; }
 
             float lineHeight = MVLEGEND_FONT.GetHeight() * MVLEGEND_LINE_HEIGHT_MULTIPLIER;
             // The box height is the inner margin above and below plus one row per entry. With the
@@ -623,7 +629,7 @@ namespace MVs2
             screenpt1[1] = screenpt0[1] + boxHeight;
 
             // Legende ausserhalb des Zeichenbereichs: weg
-            if (!isScreenPoint(screenpt0) || !isScreenPoint(screenpt1)) return;
+            if (!isScreenPoint(screenpt0) || !isScreenPoint(screenpt1)) { penAxis.Dispose(); MVLEGEND_FONT.Dispose(); textBrush.Dispose(); return; }
 
             // Rahmen:
             if (mvModel.mvSettings.legendFrameDraw) g.DrawRectangle(penAxis, screenpt0[0], screenpt0[1], boxWidth, boxHeight);
@@ -668,6 +674,7 @@ namespace MVs2
                         screenpt0[0] + pieceLength, screenpt0[1] + innerMarginY + (lineOffset + 0.5f) * lineHeight);
                     g.DrawString(str, MVLEGEND_FONT, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
                     lineOffset++;
+                    penFct.Dispose();
                     continue;
                 }
                 #endregion
@@ -692,6 +699,7 @@ namespace MVs2
 
                     g.DrawString(str, MVLEGEND_FONT, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
                     lineOffset++;
+                    penFct.Dispose();
                     continue;
                 }
                 #endregion
@@ -735,6 +743,7 @@ namespace MVs2
                 str = mvFct.mvLegend.text;
                 g.DrawString(str, MVLEGEND_FONT, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
                 lineOffset++;
+                penFct.Dispose();
                 continue;
 
             }// eigentliche Legendenausgabe Funktionen
@@ -760,6 +769,7 @@ namespace MVs2
                         screenpt0[0] + pieceLength, screenpt0[1] + innerMarginY + (lineOffset + 0.5f) * lineHeight);
                     g.DrawString(str, MVLEGEND_FONT, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
                     lineOffset++;
+                    penFct.Dispose();
                     continue;
                 }
                 #endregion
@@ -782,6 +792,7 @@ namespace MVs2
 
                     g.DrawString(str, MVLEGEND_FONT, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
                     lineOffset++;
+                    penFct.Dispose();
                     continue;
                 }
                 #endregion
@@ -821,6 +832,7 @@ namespace MVs2
                 str = mvDatas.mvLegend.text;
                 g.DrawString(str, MVLEGEND_FONT, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
                 lineOffset++;
+                penFct.Dispose();
                 continue;
             }// eigentliche Datenreihen
             #endregion
@@ -829,6 +841,7 @@ namespace MVs2
             mvDatasToLegendList.Clear();
 
             g.Clip = rold;
+            rold.Dispose(); rclipwhole.Dispose(); rclip.Dispose(); penAxis.Dispose(); MVLEGEND_FONT.Dispose(); textBrush.Dispose();
         }// drawLegend
         #endregion
 
@@ -1017,6 +1030,7 @@ namespace MVs2
             }
             #endregion
 
+            penAxis.Dispose(); penGrid.Dispose(); fbeschr.Dispose(); fbeschrBrush.Dispose();
         }//drawCoordinateSystem
         #endregion Zeichnen Koordinatensystem (Achsen, Raster, Beschriftung)
 
@@ -1054,6 +1068,7 @@ namespace MVs2
                     savedFlag = false;
                     this.Invalidate(true);
                 }
+                frm.Dispose();
             }
             catch (Exception ex)
             {
@@ -1483,28 +1498,28 @@ namespace MVs2
                 if (saveFileDialog2.ShowDialog() == DialogResult.OK)
                 {
                     IntPtr bit;
-                    Graphics g = pBoxMain.CreateGraphics();
-                    bit = g.GetHdc();
+                    using (Graphics g = pBoxMain.CreateGraphics())
+                    {
+                        bit = g.GetHdc();
 
-                    Metafile _mf = new Metafile(saveFileDialog2.FileName, bit,
-                        pBoxMain.ClientRectangle, MetafileFrameUnit.Pixel, EmfType.EmfPlusDual, "MVGraphics_2.0");
+                        // The metafile is complete on disk only after the drawing Graphics and the
+                        // metafile itself are disposed, also when drawing throws; disposing g
+                        // releases its HDC then.
+                        using (Metafile _mf = new Metafile(saveFileDialog2.FileName, bit,
+                            pBoxMain.ClientRectangle, MetafileFrameUnit.Pixel, EmfType.EmfPlusDual, "MVGraphics_2.0"))
+                        using (Graphics gpb = Graphics.FromImage(_mf))
+                        {
+                            gpb.SmoothingMode = SmoothingMode.AntiAlias;
+                            gpb.Clear(Color.White);
 
-                    Graphics gpb = Graphics.FromImage(_mf);
-                    gpb.SmoothingMode = SmoothingMode.AntiAlias;
-                    gpb.Clear(Color.White);
-
-                    drawingSetup(gpb);
-                    drawCoordinateSystem(gpb);
-                    drawFunctions(gpb);
-                    drawDatasets(gpb);
-                    drawLegend(gpb);
-
-                    // The metafile is complete on disk only after the drawing Graphics and the
-                    // metafile itself are disposed.
-                    gpb.Dispose();
-                    g.ReleaseHdc(bit);
-                    g.Dispose();
-                    _mf.Dispose();
+                            drawingSetup(gpb);
+                            drawCoordinateSystem(gpb);
+                            drawFunctions(gpb);
+                            drawDatasets(gpb);
+                            drawLegend(gpb);
+                        }
+                        g.ReleaseHdc(bit);
+                    }
                 }
             }
             catch (Exception ex)
