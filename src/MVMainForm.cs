@@ -62,7 +62,7 @@ namespace MVs2
         private ToolStripMenuItem datasetsToolStripMenuItem;
         private ToolStripSeparator toolStripMenuItem3;
         private ToolStripMenuItem coSystemToolStripMenuItem;
-        private ToolStripMenuItem apperanceToolStripMenuItem;
+        private ToolStripMenuItem appearanceToolStripMenuItem;
         private ToolStripMenuItem infoToolStripMenuItem;
         private ToolStripMenuItem helpToolStripMenuItem;
         private ToolStripMenuItem aboutToolStripMenuItem;
@@ -253,9 +253,8 @@ namespace MVs2
         {
             double[,] trafo = new double[4, 4];
             double[] tsc = new double[2];
-            // The naming is crossed: this value is the horizontal margin, the offset along x.
-            double o_Ystartpoint = pBoxMain.Width / 12.0;
-            double o_Xstartpoint = Math.Max(pBoxMain.Height / 8.0, menuStrip1.Height);
+            double xMargin = pBoxMain.Width / 12.0;
+            double yMargin = Math.Max(pBoxMain.Height / 8.0, menuStrip1.Height);
             double x0lg, x1lg, y0lg, y1lg;
             if (mvModel.cs.xStyle == MVCoordSys.mvCSStyle.LOGARITHM)
             {
@@ -280,13 +279,13 @@ namespace MVs2
             // Pixels per world unit, or per decade on a log axis. Example: Width 1080 gives a
             // margin of 90, 900 px usable; with x from 0 to 10, tsc[0] = 90 px per unit. Equal min
             // and max divide by zero and produce infinities.
-            tsc[0] = (pBoxMain.Width - 2 * o_Ystartpoint) / (x1lg - x0lg);
-            tsc[1] = (pBoxMain.Height - 2 * o_Xstartpoint) / (y1lg - y0lg);
+            tsc[0] = (pBoxMain.Width - 2 * xMargin) / (x1lg - x0lg);
+            tsc[1] = (pBoxMain.Height - 2 * yMargin) / (y1lg - y0lg);
             // Screen x = tsc0*x + (margin - tsc0*x0lg), so xmin lands exactly at the left margin.
-            trafo[0, 0] = tsc[0]; trafo[0, 1] = 0; trafo[0, 2] = 0; trafo[0, 3] = (o_Ystartpoint - tsc[0] * x0lg);
+            trafo[0, 0] = tsc[0]; trafo[0, 1] = 0; trafo[0, 2] = 0; trafo[0, 3] = (xMargin - tsc[0] * x0lg);
             // Screen y is flipped because GDI y grows downward, and it is shifted by half the menu
             // height because the menu strip overlaps the docked picture box.
-            trafo[1, 0] = 0; trafo[1, 1] = -tsc[1]; trafo[1, 2] = 0; trafo[1, 3] = (pBoxMain.Height - o_Xstartpoint + menuStrip1.Height / 2.0 + tsc[1] * y0lg);
+            trafo[1, 0] = 0; trafo[1, 1] = -tsc[1]; trafo[1, 2] = 0; trafo[1, 3] = (pBoxMain.Height - yMargin + menuStrip1.Height / 2.0 + tsc[1] * y0lg);
             trafo[2, 0] = 0; trafo[2, 1] = 0; trafo[2, 2] = 1; trafo[2, 3] = 0;
             trafo[3, 0] = 0; trafo[3, 1] = 0; trafo[3, 2] = 0; trafo[3, 3] = 1;
 
@@ -305,7 +304,7 @@ namespace MVs2
             string[] field;
             // Tab, space and semicolon all separate columns. Consecutive separators produce empty
             // fields, which then fail to parse.
-            char[] cabRangOut = { '\t', ' ', ';' };
+            char[] separators = { '\t', ' ', ';' };
             Pen penGraph;
 
             double[] worldtpt0 = new double[2];
@@ -333,7 +332,7 @@ namespace MVs2
                         {
                             // Splits into at most total_columns fields, so the last field holds
                             // the rest of the line. x_column and y_column are 1-based.
-                            field = line.Split(cabRangOut, dst.total_columns);
+                            field = line.Split(separators, dst.total_columns);
                             // A first line too short for the chosen columns skips the whole
                             // dataset. Because of the finally block, the reader is still closed.
                             if (field.Length < dst.x_column || field.Length < dst.y_column) continue;    // wenn von x_column und/oder y_column ausgewählte Spalte nicht erreichbar, nächste Datenreihe
@@ -381,7 +380,7 @@ namespace MVs2
                             // are drawn for every row.
                             while ((line = fin.ReadLine()) != null)
                             {
-                                field = line.Split(cabRangOut, dst.total_columns);
+                                field = line.Split(separators, dst.total_columns);
                                 // A short row ends the series. Trailing blank lines therefore stop
                                 // drawing without any error.
                                 if (field.Length < dst.x_column) break;   // zweite Stufe!!!
@@ -565,7 +564,7 @@ namespace MVs2
 
             Pen penFct;
             Pen penAxis = new Pen(Color.Black, mvAxis_LineWidth);
-            Font MVLEGEND_FONT = new Font("Arial", 9);
+            Font legendFont = new Font("Arial", 9);
             SolidBrush textBrush = new SolidBrush(Color.Black);
             double[] worldtpt = new double[2];
             float[] screenpt0 = new float[2];
@@ -606,9 +605,9 @@ namespace MVs2
 
             // Wenn keine Funktionen und Datenreihen sind - fertig
             nrLines = mvFctToLegendList.Count + mvDatasToLegendList.Count;
-            if (nrLines == 0) { penAxis.Dispose(); MVLEGEND_FONT.Dispose(); textBrush.Dispose(); return; }
+            if (nrLines == 0) { penAxis.Dispose(); legendFont.Dispose(); textBrush.Dispose(); return; }
 
-            float lineHeight = MVLEGEND_FONT.GetHeight() * MVLEGEND_LINE_HEIGHT_MULTIPLIER;
+            float lineHeight = legendFont.GetHeight() * MVLEGEND_LINE_HEIGHT_MULTIPLIER;
             // The box height is the inner margin above and below plus one row per entry. With the
             // 9 pt Arial height of about 14 px, the row height is about 18 px, so 3 entries give
             // roughly 10 + 3·18 = 64 px.
@@ -629,7 +628,7 @@ namespace MVs2
             screenpt1[1] = screenpt0[1] + boxHeight;
 
             // Legende ausserhalb des Zeichenbereichs: weg
-            if (!isScreenPoint(screenpt0) || !isScreenPoint(screenpt1)) { penAxis.Dispose(); MVLEGEND_FONT.Dispose(); textBrush.Dispose(); return; }
+            if (!isScreenPoint(screenpt0) || !isScreenPoint(screenpt1)) { penAxis.Dispose(); legendFont.Dispose(); textBrush.Dispose(); return; }
 
             // Rahmen:
             if (mvModel.mvSettings.legendFrameDraw) g.DrawRectangle(penAxis, screenpt0[0], screenpt0[1], boxWidth, boxHeight);
@@ -672,7 +671,7 @@ namespace MVs2
                     // the top of the row, after the sample and the gap.
                     g.DrawLine(penFct, screenpt0[0], screenpt0[1] + innerMarginY + (lineOffset + 0.5f) * lineHeight,
                         screenpt0[0] + pieceLength, screenpt0[1] + innerMarginY + (lineOffset + 0.5f) * lineHeight);
-                    g.DrawString(str, MVLEGEND_FONT, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
+                    g.DrawString(str, legendFont, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
                     lineOffset++;
                     penFct.Dispose();
                     continue;
@@ -697,7 +696,7 @@ namespace MVs2
                     g.DrawLine(penFct, screenpt0[0] + 2.0f * pieceLength / 3.0f, screenpt0[1] + innerMarginY + (lineOffset + 0.35f) * lineHeight,
                         screenpt0[0] + 2.0f * pieceLength / 3.0f, screenpt0[1] + innerMarginY + (lineOffset + 0.55f) * lineHeight);
 
-                    g.DrawString(str, MVLEGEND_FONT, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
+                    g.DrawString(str, legendFont, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
                     lineOffset++;
                     penFct.Dispose();
                     continue;
@@ -741,7 +740,7 @@ namespace MVs2
                 }
                 // Text
                 str = mvFct.mvLegend.text;
-                g.DrawString(str, MVLEGEND_FONT, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
+                g.DrawString(str, legendFont, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
                 lineOffset++;
                 penFct.Dispose();
                 continue;
@@ -767,7 +766,7 @@ namespace MVs2
 
                     g.DrawLine(penFct, screenpt0[0], screenpt0[1] + innerMarginY + (lineOffset + 0.5f) * lineHeight,
                         screenpt0[0] + pieceLength, screenpt0[1] + innerMarginY + (lineOffset + 0.5f) * lineHeight);
-                    g.DrawString(str, MVLEGEND_FONT, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
+                    g.DrawString(str, legendFont, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
                     lineOffset++;
                     penFct.Dispose();
                     continue;
@@ -790,7 +789,7 @@ namespace MVs2
                     g.DrawLine(penFct, screenpt0[0] + 2.0f * pieceLength / 3.0f, screenpt0[1] + innerMarginY + (lineOffset + 0.35f) * lineHeight,
                         screenpt0[0] + 2.0f * pieceLength / 3.0f, screenpt0[1] + innerMarginY + (lineOffset + 0.55f) * lineHeight);
 
-                    g.DrawString(str, MVLEGEND_FONT, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
+                    g.DrawString(str, legendFont, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
                     lineOffset++;
                     penFct.Dispose();
                     continue;
@@ -830,7 +829,7 @@ namespace MVs2
                 }
                 // Text
                 str = mvDatas.mvLegend.text;
-                g.DrawString(str, MVLEGEND_FONT, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
+                g.DrawString(str, legendFont, textBrush, screenpt0[0] + pieceLength + distanceX, screenpt0[1] + innerMarginY + lineOffset * lineHeight);
                 lineOffset++;
                 penFct.Dispose();
                 continue;
@@ -841,7 +840,7 @@ namespace MVs2
             mvDatasToLegendList.Clear();
 
             g.Clip = rold;
-            rold.Dispose(); rclipwhole.Dispose(); rclip.Dispose(); penAxis.Dispose(); MVLEGEND_FONT.Dispose(); textBrush.Dispose();
+            rold.Dispose(); rclipwhole.Dispose(); rclip.Dispose(); penAxis.Dispose(); legendFont.Dispose(); textBrush.Dispose();
         }// drawLegend
         #endregion
 
@@ -1055,7 +1054,7 @@ namespace MVs2
                     frm = new MVConstantsForm(this, mvModel, mvModel.mvConstList);
                 else if (sender == datasetsToolStripMenuItem)
                     frm = new MVDatasetForm(this, mvModel.mvDatasetList);
-                else if (sender == apperanceToolStripMenuItem)
+                else if (sender == appearanceToolStripMenuItem)
                     frm = new MVAppearanceForm(this, mvModel.mvFctList, mvModel.mvDatasetList);
                 else if (sender == legendToolStripMenuItem)
                     frm = new MVLegendForm(this, mvModel.mvFctList, mvModel.mvDatasetList, mvModel.mvSettings);
@@ -1302,8 +1301,8 @@ namespace MVs2
             {
                 MVCoordSys loadMVCoordSys;
                 // The current comment object is kept aside. mvModel.readFromFile overwrites
-                // mvModel.mvComment, and lines 1234–1236 put the original object back after
-                // extending it with the loaded text.
+                // mvModel.mvComment, and the end of a successful read puts the original object
+                // back after extending it with the loaded text.
                 MVComment loadComment = mvModel.mvComment;
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
@@ -1475,7 +1474,7 @@ namespace MVs2
             }
         }
 
-        private void helpToolStripMenuItem_Click(object sende, EventArgs e)
+        private void helpToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Help.ShowHelp(this, "MVs2Help.chm");
         }
@@ -1497,15 +1496,15 @@ namespace MVs2
             {
                 if (saveFileDialog2.ShowDialog() == DialogResult.OK)
                 {
-                    IntPtr bit;
+                    IntPtr hdc;
                     using (Graphics g = pBoxMain.CreateGraphics())
                     {
-                        bit = g.GetHdc();
+                        hdc = g.GetHdc();
 
                         // The metafile is complete on disk only after the drawing Graphics and the
                         // metafile itself are disposed, also when drawing throws; disposing g
                         // releases its HDC then.
-                        using (Metafile _mf = new Metafile(saveFileDialog2.FileName, bit,
+                        using (Metafile _mf = new Metafile(saveFileDialog2.FileName, hdc,
                             pBoxMain.ClientRectangle, MetafileFrameUnit.Pixel, EmfType.EmfPlusDual, "MVGraphics_2.0"))
                         using (Graphics gpb = Graphics.FromImage(_mf))
                         {
@@ -1518,7 +1517,7 @@ namespace MVs2
                             drawDatasets(gpb);
                             drawLegend(gpb);
                         }
-                        g.ReleaseHdc(bit);
+                        g.ReleaseHdc(hdc);
                     }
                 }
             }
@@ -1588,7 +1587,7 @@ namespace MVs2
             this.datasetsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripSeparator();
             this.coSystemToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.apperanceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.appearanceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.legendToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.calculatorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -1734,7 +1733,7 @@ namespace MVs2
             this.datasetsToolStripMenuItem,
             this.toolStripMenuItem3,
             this.coSystemToolStripMenuItem,
-            this.apperanceToolStripMenuItem,
+            this.appearanceToolStripMenuItem,
             this.legendToolStripMenuItem,
             this.toolStripSeparator1,
             this.calculatorToolStripMenuItem});
@@ -1775,12 +1774,12 @@ namespace MVs2
             this.coSystemToolStripMenuItem.Text = "Koordinatensystem...";
             this.coSystemToolStripMenuItem.Click += new System.EventHandler(this.definitionsMenuItems_Click);
             // 
-            // apperanceToolStripMenuItem
+            // appearanceToolStripMenuItem
             // 
-            this.apperanceToolStripMenuItem.Name = "apperanceToolStripMenuItem";
-            this.apperanceToolStripMenuItem.Size = new System.Drawing.Size(185, 22);
-            this.apperanceToolStripMenuItem.Text = "Zeichenstile...";
-            this.apperanceToolStripMenuItem.Click += new System.EventHandler(this.definitionsMenuItems_Click);
+            this.appearanceToolStripMenuItem.Name = "appearanceToolStripMenuItem";
+            this.appearanceToolStripMenuItem.Size = new System.Drawing.Size(185, 22);
+            this.appearanceToolStripMenuItem.Text = "Zeichenstile...";
+            this.appearanceToolStripMenuItem.Click += new System.EventHandler(this.definitionsMenuItems_Click);
             // 
             // legendToolStripMenuItem
             // 
