@@ -475,7 +475,7 @@ namespace MVs2
 
                 // With steps = 0 this becomes infinity. The loop then does not run, and only the
                 // first point is drawn.
-                deltat = (double)(mvFct.xmax - mvFct.xmin) / mvFct.steps;
+                deltat = (mvFct.xmax - mvFct.xmin) / mvFct.steps;
 
                 #region " MVCalculator - reset "
                 // Prepares the shared calculator for this function and its constants. If
@@ -1234,13 +1234,13 @@ namespace MVs2
                     // an existing file, bytes of the old file remain after the 999 end marker. The
                     // readers stop at 999, so they never see those bytes.
                     bout = new BinaryWriter(new FileStream(fPath, FileMode.OpenOrCreate, FileAccess.Write));
-                    bout.Write(-1);
+                    bout.Write((int)MVs2FileFid.FID_MVS2_FILE_VERSION);
                     MVUpwardPortables.mvVersionNumber_currentFileFormat.writeToFile(bout);
-                    bout.Write(-2);
+                    bout.Write((int)MVs2FileFid.FID_MVS2_CODE_VERSION);
                     MVUpwardPortables.mvVersionNumber_currentCode.writeToFile(bout);
-                    bout.Write(1);
+                    bout.Write((int)MVs2FileFid.FID_MVS2_MODEL);
                     mvModel.writeToFile(bout);
-                    bout.Write(999);
+                    bout.Write((int)MVs2FileFid.FID_END);
                     bout.Flush();
                     // The saved state is set only after every write and the flush have returned.
                     // Any exception skips this line and leaves the title marked with "*".

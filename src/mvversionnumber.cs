@@ -91,11 +91,11 @@ namespace MVs2
         /// </summary>
         public void writeToFile(BinaryWriter binWriter)
         {
-            binWriter.Write((int)MVVersionNumberFid.FID_APP_ID); binWriter.Write((int)mvAppId);
-            binWriter.Write((int)MVVersionNumberFid.FID_MAINVERSION); binWriter.Write((int)mvMainVersion);
-            binWriter.Write((int)MVVersionNumberFid.FID_SUBVERSION); binWriter.Write((int)mvSubVersion);
-            binWriter.Write((int)MVVersionNumberFid.FID_BUILD); binWriter.Write((int)mvBuild);
-            binWriter.Write((int)MVVersionNumberFid.FID_REVISION); binWriter.Write((int)mvRevision);
+            binWriter.Write((int)MVVersionNumberFid.FID_APP_ID); binWriter.Write(mvAppId);
+            binWriter.Write((int)MVVersionNumberFid.FID_MAINVERSION); binWriter.Write(mvMainVersion);
+            binWriter.Write((int)MVVersionNumberFid.FID_SUBVERSION); binWriter.Write(mvSubVersion);
+            binWriter.Write((int)MVVersionNumberFid.FID_BUILD); binWriter.Write(mvBuild);
+            binWriter.Write((int)MVVersionNumberFid.FID_REVISION); binWriter.Write(mvRevision);
             binWriter.Write((int)MVVersionNumberFid.FID_END);
         }
 
