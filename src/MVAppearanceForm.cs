@@ -42,11 +42,11 @@ namespace MVs2
 			"DarkGray"
 		};
 
-		private MVAppearanceForm.MVComboStyle[] fctStyle = new MVAppearanceForm.MVComboStyle[]
+		private MVComboStyle[] fctStyle = new MVComboStyle[]
 		{
-			new MVAppearanceForm.MVComboStyle("solid", DashStyle.Solid),
-			new MVAppearanceForm.MVComboStyle("dash", DashStyle.Dash),
-			new MVAppearanceForm.MVComboStyle("dot", DashStyle.Dot)
+			new MVComboStyle("solid", DashStyle.Solid),
+			new MVComboStyle("dash", DashStyle.Dash),
+			new MVComboStyle("dot", DashStyle.Dot)
 		};
 
 		private string[] fctCurve = new string[]
@@ -69,11 +69,11 @@ namespace MVs2
 			"DarkGray"
 		};
 
-		private MVAppearanceForm.MVComboStyle[] dsStyle = new MVAppearanceForm.MVComboStyle[]
+		private MVComboStyle[] dsStyle = new MVComboStyle[]
 		{
-			new MVAppearanceForm.MVComboStyle("solid", DashStyle.Solid),
-			new MVAppearanceForm.MVComboStyle("dash", DashStyle.Dash),
-			new MVAppearanceForm.MVComboStyle("dot", DashStyle.Dot)
+			new MVComboStyle("solid", DashStyle.Solid),
+			new MVComboStyle("dash", DashStyle.Dash),
+			new MVComboStyle("dot", DashStyle.Dot)
 		};
 
 		private string[] dsCurve = new string[]
@@ -133,18 +133,18 @@ namespace MVs2
 			this.dialogDataChanged = false;
 			if (this.pOrgFctList != null)
 			{
-				foreach (MVFctDefinition current in this.pOrgFctList)
+				foreach (MVFctDefinition fct in this.pOrgFctList)
 				{
-					this.localDlgFctList.Add(current.getCopy());
-					this.comboBoxFct.Items.Add(current.name);
+					this.localDlgFctList.Add(fct.getCopy());
+					this.comboBoxFct.Items.Add(fct.name);
 				}
 			}
 			if (this.pOrgDsList != null)
 			{
-				foreach (MVDatasetDefinition current2 in this.pOrgDsList)
+				foreach (MVDatasetDefinition ds in this.pOrgDsList)
 				{
-					this.localDlgDsList.Add(current2.getCopy());
-					this.comboBoxDataset.Items.Add(current2.name);
+					this.localDlgDsList.Add(ds.getCopy());
+					this.comboBoxDataset.Items.Add(ds.name);
 				}
 			}
 			if (this.comboBoxFct.Items.Count > 0)
@@ -180,10 +180,10 @@ namespace MVs2
 			{
 				rc_Str += "\t- Formatfehler bei der Breite!\r\n";
 			}
-			float num = (float)d_val;
-			if (num < 0f || num > 25f)
+			float width = (float)d_val;
+			if (width < MIN_LINEWIDTH || width > MAX_LINEWIDTH)
 			{
-				rc_Str = rc_Str + "\t- Breite nicht im gültigen Bereich [" + 0f.ToString() + " , " + 25f.ToString() + "]!\r\n";
+				rc_Str = rc_Str + "\t- Breite nicht im gültigen Bereich [" + MIN_LINEWIDTH.ToString() + " , " + MAX_LINEWIDTH.ToString() + "]!\r\n";
 			}
 			return rc_Str.Length == 0;
 		}
@@ -197,41 +197,41 @@ namespace MVs2
 					this.comboBoxDataset.SelectedIndex = -1;
 					if (this.comboBoxFct.Text.Length != 0)
 					{
-						MVPen mVPen = this.localDlgFctList[this.comboBoxFct.SelectedIndex].mvPen;
-						int selectedIndex = -1;
-						int selectedIndex2 = -1;
-						int selectedIndex3 = -1;
+						MVPen pen = this.localDlgFctList[this.comboBoxFct.SelectedIndex].mvPen;
+						int colorIndex = -1;
+						int styleIndex = -1;
+						int curveIndex = -1;
 						this.comboBoxColor.Items.Clear();
 						for (int i = 0; i < this.fctColors.Length; i++)
 						{
 							this.comboBoxColor.Items.Add(this.fctColors[i]);
-							if (mVPen.color == this.fctColors[i])
+							if (pen.color == this.fctColors[i])
 							{
-								selectedIndex = i;
+								colorIndex = i;
 							}
 						}
 						this.comboBoxStyle.Items.Clear();
 						for (int i = 0; i < this.fctStyle.Length; i++)
 						{
 							this.comboBoxStyle.Items.Add(this.fctStyle[i].name);
-							if (mVPen.dashStyle == this.fctStyle[i].style)
+							if (pen.dashStyle == this.fctStyle[i].style)
 							{
-								selectedIndex2 = i;
+								styleIndex = i;
 							}
 						}
 						this.comboBoxCurve.Items.Clear();
 						for (int i = 0; i < this.fctCurve.Length; i++)
 						{
 							this.comboBoxCurve.Items.Add(this.fctCurve[i]);
-							if ((int)mVPen.curveStyle == i)
+							if ((int)pen.curveStyle == i)
 							{
-								selectedIndex3 = i;
+								curveIndex = i;
 							}
 						}
-						this.comboBoxColor.SelectedIndex = selectedIndex;
-						this.comboBoxStyle.SelectedIndex = selectedIndex2;
-						this.comboBoxCurve.SelectedIndex = selectedIndex3;
-						this.textBoxWidth.Text = mVPen.width.ToString(MVExpression.cultureProvider);
+						this.comboBoxColor.SelectedIndex = colorIndex;
+						this.comboBoxStyle.SelectedIndex = styleIndex;
+						this.comboBoxCurve.SelectedIndex = curveIndex;
+						this.textBoxWidth.Text = pen.width.ToString(MVExpression.cultureProvider);
 					}
 				}
 			}
@@ -250,41 +250,41 @@ namespace MVs2
 					this.comboBoxFct.SelectedIndex = -1;
 					if (this.comboBoxDataset.Text.Length != 0)
 					{
-						MVPen mVPen = this.localDlgDsList[this.comboBoxDataset.SelectedIndex].mvPen;
-						int selectedIndex = -1;
-						int selectedIndex2 = -1;
-						int selectedIndex3 = -1;
+						MVPen pen = this.localDlgDsList[this.comboBoxDataset.SelectedIndex].mvPen;
+						int colorIndex = -1;
+						int styleIndex = -1;
+						int curveIndex = -1;
 						this.comboBoxColor.Items.Clear();
 						for (int i = 0; i < this.dsColors.Length; i++)
 						{
 							this.comboBoxColor.Items.Add(this.dsColors[i]);
-							if (mVPen.color == this.dsColors[i])
+							if (pen.color == this.dsColors[i])
 							{
-								selectedIndex = i;
+								colorIndex = i;
 							}
 						}
 						this.comboBoxStyle.Items.Clear();
 						for (int i = 0; i < this.dsStyle.Length; i++)
 						{
 							this.comboBoxStyle.Items.Add(this.dsStyle[i].name);
-							if (mVPen.dashStyle == this.dsStyle[i].style)
+							if (pen.dashStyle == this.dsStyle[i].style)
 							{
-								selectedIndex2 = i;
+								styleIndex = i;
 							}
 						}
 						this.comboBoxCurve.Items.Clear();
 						for (int i = 0; i < this.dsCurve.Length; i++)
 						{
 							this.comboBoxCurve.Items.Add(this.dsCurve[i]);
-							if ((int)mVPen.curveStyle == i)
+							if ((int)pen.curveStyle == i)
 							{
-								selectedIndex3 = i;
+								curveIndex = i;
 							}
 						}
-						this.comboBoxColor.SelectedIndex = selectedIndex;
-						this.comboBoxStyle.SelectedIndex = selectedIndex2;
-						this.comboBoxCurve.SelectedIndex = selectedIndex3;
-						this.textBoxWidth.Text = mVPen.width.ToString(MVExpression.cultureProvider);
+						this.comboBoxColor.SelectedIndex = colorIndex;
+						this.comboBoxStyle.SelectedIndex = styleIndex;
+						this.comboBoxCurve.SelectedIndex = curveIndex;
+						this.textBoxWidth.Text = pen.width.ToString(MVExpression.cultureProvider);
 					}
 				}
 			}
@@ -298,35 +298,35 @@ namespace MVs2
 		{
 			try
 			{
-				string text;
-				if (!this.validationCheck(out text))
+				string rc_Str;
+				if (!this.validationCheck(out rc_Str))
 				{
-					MessageBox.Show("Bitte prüfen Sie Ihre Eingaben!\r\n\r\n" + text);
+					MessageBox.Show("Bitte prüfen Sie Ihre Eingaben!\r\n\r\n" + rc_Str);
 				}
 				else
 				{
 					if (this.comboBoxDataset.SelectedIndex == -1 && this.comboBoxFct.SelectedIndex > -1)
 					{
-						MVPen mVPen = this.localDlgFctList[this.comboBoxFct.SelectedIndex].mvPen;
-						mVPen.color = this.fctColors[this.comboBoxColor.SelectedIndex];
-						mVPen.dashStyle = this.fctStyle[this.comboBoxStyle.SelectedIndex].style;
-						mVPen.curveStyle = (MVPen.MVCurveStyle)this.comboBoxCurve.SelectedIndex;
-						double num;
-						MVExpression.getDoubleFromString(this.textBoxWidth.Text, out num);
-						mVPen.width = (float)num;
+						MVPen pen = this.localDlgFctList[this.comboBoxFct.SelectedIndex].mvPen;
+						pen.color = this.fctColors[this.comboBoxColor.SelectedIndex];
+						pen.dashStyle = this.fctStyle[this.comboBoxStyle.SelectedIndex].style;
+						pen.curveStyle = (MVPen.MVCurveStyle)this.comboBoxCurve.SelectedIndex;
+						double width;
+						MVExpression.getDoubleFromString(this.textBoxWidth.Text, out width);
+						pen.width = (float)width;
 						this.dialogDataChanged = true;
 					}
 					else
 					{
 						if (this.comboBoxFct.SelectedIndex == -1 && this.comboBoxDataset.SelectedIndex > -1)
 						{
-							MVPen mVPen2 = this.localDlgDsList[this.comboBoxDataset.SelectedIndex].mvPen;
-							mVPen2.color = this.dsColors[this.comboBoxColor.SelectedIndex];
-							mVPen2.dashStyle = this.dsStyle[this.comboBoxStyle.SelectedIndex].style;
-							mVPen2.curveStyle = (MVPen.MVCurveStyle)this.comboBoxCurve.SelectedIndex;
-							double num2;
-							MVExpression.getDoubleFromString(this.textBoxWidth.Text, out num2);
-							mVPen2.width = (float)num2;
+							MVPen pen = this.localDlgDsList[this.comboBoxDataset.SelectedIndex].mvPen;
+							pen.color = this.dsColors[this.comboBoxColor.SelectedIndex];
+							pen.dashStyle = this.dsStyle[this.comboBoxStyle.SelectedIndex].style;
+							pen.curveStyle = (MVPen.MVCurveStyle)this.comboBoxCurve.SelectedIndex;
+							double width;
+							MVExpression.getDoubleFromString(this.textBoxWidth.Text, out width);
+							pen.width = (float)width;
 							this.dialogDataChanged = true;
 						}
 						else
@@ -361,14 +361,14 @@ namespace MVs2
 			try
 			{
 				this.pOrgFctList?.Clear();
-				foreach (MVFctDefinition current in this.localDlgFctList)
+				foreach (MVFctDefinition fct in this.localDlgFctList)
 				{
-					this.pOrgFctList.Add(current);
+					this.pOrgFctList.Add(fct);
 				}
 				this.pOrgDsList?.Clear();
-				foreach (MVDatasetDefinition current2 in this.localDlgDsList)
+				foreach (MVDatasetDefinition ds in this.localDlgDsList)
 				{
-					this.pOrgDsList.Add(current2);
+					this.pOrgDsList.Add(ds);
 				}
 				this.localDlgFctList.Clear();
 				this.localDlgDsList.Clear();
