@@ -47,27 +47,27 @@ namespace MVs2
 			}
 		}
 
-		private void fillData(MVConstDefinition MVConstDef)
+		private void fillData(MVConstDefinition mvConstDef)
 		{
-			textBoxName.Text = MVConstDef.name;
-			textBoxValue.Text = MVExpression.getValueString(MVConstDef.d_value, null);
+			textBoxName.Text = mvConstDef.name;
+			textBoxValue.Text = MVExpression.getValueString(mvConstDef.d_value, null);
 		}
 
 		private MVConstDefinition getDataItem(out string rc_Str)
 		{
-			MVConstDefinition mVConstDefinition = new MVConstDefinition();
-			string text = "Es konnten nicht alle Felder fehlerfrei eingelesen werden:\n\n";
+			MVConstDefinition constDef = new MVConstDefinition();
+			string warningStr = "Es konnten nicht alle Felder fehlerfrei eingelesen werden:\n\n";
 			rc_Str = string.Empty;
-			mVConstDefinition.name = MVExpression.getPreparedNameString(textBoxName.Text);
-			if (!MVExpression.getDoubleFromString(textBoxValue.Text, out mVConstDefinition.d_value))
+			constDef.name = MVExpression.getPreparedNameString(textBoxName.Text);
+			if (!MVExpression.getDoubleFromString(textBoxValue.Text, out constDef.d_value))
 			{
 				rc_Str += "\t- Wert nicht lesbar\r\n";
 			}
 			if (rc_Str.Length > 0)
 			{
-				rc_Str = text + rc_Str;
+				rc_Str = warningStr + rc_Str;
 			}
-			return mVConstDefinition;
+			return constDef;
 		}
 
 		private bool validationCheck(MVConstDefinition mvConstDef, out string rc_Str)
@@ -96,31 +96,31 @@ namespace MVs2
 
 		private void buttonOk_Click(object sender, EventArgs e)
 		{
-			MVConstDefinition mVConstDefinition = null;
+			MVConstDefinition constDef = null;
 			MVConstDefinition foundConstDef = null;
 			try
 			{
 				// The value text is parsed before the name is validated, so an unreadable value is
 				// reported without the function check or its warning.
-				mVConstDefinition = getDataItem(out string rc_Str);
+				constDef = getDataItem(out string rc_Str);
 				if (rc_Str.Length > 0)
 				{
 					MessageBox.Show("Bitte prüfen Sie Ihre Eingaben!\r\n\n" + rc_Str, "Error");
 				}
-				else if (validationCheck(mVConstDefinition, out rc_Str))
+				else if (validationCheck(constDef, out rc_Str))
 				{
 					// Lookup ignores case, so a name differing only in case overwrites the
 					// existing entry in place instead of adding a second constant.
-					foundConstDef = pOrgConstList.Find((MVConstDefinition x) => string.Compare(x.name.ToLower(), mVConstDefinition.name.ToLower()) == 0);
+					foundConstDef = pOrgConstList.Find((MVConstDefinition x) => string.Compare(x.name.ToLower(), constDef.name.ToLower()) == 0);
 					if (foundConstDef != null)
 					{
 						// Copying into the existing object keeps every holder of that reference in
 						// sync; the list itself is not reordered.
-						mVConstDefinition.copyTo(foundConstDef);
+						constDef.copyTo(foundConstDef);
 					}
 					else
 					{
-						pOrgConstList.Add(mVConstDefinition);
+						pOrgConstList.Add(constDef);
 					}
 					// The result is set only after the list has changed, so callers can treat OK
 					// as "list modified".
@@ -144,7 +144,7 @@ namespace MVs2
 			{
 				// KeyPreview is set, so Escape reaches this handler even while a text box has
 				// focus.
-				buttonCancel_Click(sender, (EventArgs)null);
+				buttonCancel_Click(sender, null);
 			}
 		}
 
@@ -163,7 +163,7 @@ namespace MVs2
 		{
 			if (e.KeyCode == Keys.Return && e.Modifiers == Keys.None)
 			{
-				buttonOk_Click(sender, (EventArgs)null);
+				buttonOk_Click(sender, null);
 			}
 		}
 

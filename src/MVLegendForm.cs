@@ -136,7 +136,7 @@ namespace MVs2
 			// nothing to check
 			rc_Str = string.Empty;
 
-			return rc_Str.Length == 0 ? true : false;
+			return rc_Str.Length == 0;
 		}
 		#endregion
 
@@ -172,8 +172,8 @@ namespace MVs2
 
 				// Combo box indices match list indices because both were filled in the same order
 				// in the constructor.
-				MVFctDefinition fileIndex = localDlgFctList[comboBoxFct.SelectedIndex];
-				fillData(fileIndex.mvLegend);
+				MVFctDefinition fct = localDlgFctList[comboBoxFct.SelectedIndex];
+				fillData(fct.mvLegend);
 
 			}
 			catch (Exception e1)
@@ -197,8 +197,8 @@ namespace MVs2
 					return;
 				}
 
-				MVDatasetDefinition fileIndex = localDlgDsList[comboBoxDataset.SelectedIndex];
-				fillData(fileIndex.mvLegend);
+				MVDatasetDefinition ds = localDlgDsList[comboBoxDataset.SelectedIndex];
+				fillData(ds.mvLegend);
 
 			}
 			catch (Exception e1)

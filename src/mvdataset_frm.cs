@@ -188,7 +188,7 @@ namespace MVs2
                 MessageBox.Show("Bitte prüfen Sie Ihre Eingaben!" + "\r\n\r\n" + rc_Str, "Fehler");
             }
 
-            return rc_Str.Length == 0 ? true : false;
+            return rc_Str.Length == 0;
         }
 
         private void comboBoxName_SelectedIndexChanged(object sender, EventArgs e)
@@ -249,10 +249,10 @@ namespace MVs2
 
                 // Remove relies on MVDatasetDefinition's equality; only the name is set on this
                 // probe object.
-                MVDatasetDefinition dataset_ = new MVDatasetDefinition();
-                dataset_.name = this.comboBoxName.SelectedItem.ToString();
+                MVDatasetDefinition dataset = new MVDatasetDefinition();
+                dataset.name = this.comboBoxName.SelectedItem.ToString();
 
-                if (!this.localDlgDatasetList.Remove(dataset_))
+                if (!this.localDlgDatasetList.Remove(dataset))
                 {
                     MessageBox.Show("Daten zum Löschen konnten nicht gefunden werden!");
                     return;
