@@ -74,9 +74,7 @@ End Function
 
         static public bool resetTo(MVFctDefinition pt, List<MVConstDefinition> mvConstList)
 		{
-			bool res = true;
-
-			if(pt.fctStr.Length==0) return !res;
+			if(pt.fctStr.Length==0) return false;
 
 			CompilerParameters p = new CompilerParameters(null, string.Empty , false);
 			p.GenerateExecutable = false;
@@ -102,14 +100,14 @@ End Function
 
 			if (cr.Errors.HasErrors)
 			{
-				return !res;
+				return false;
 			}
 			ass = cr.CompiledAssembly;
 			aClass = ass.GetType("Calculate");
 			aMethod = aClass.GetMethod("Calc");
 			obj = Activator.CreateInstance(aClass);
 
-			return res;
+			return true;
 		}
 
 		static public double Calc(double x)

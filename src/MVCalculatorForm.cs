@@ -84,7 +84,7 @@ namespace MVs2
             if ( this.textBoxVariable.Text.Trim ().Length == 0 )
             {
                 // wenn die Variable leer ist, dann einen festen Platzhalter-Namen als Variable einsetzen
-                tempFctDef.variable = "ks2cbwd_g8r";
+                tempFctDef.variable = MVExpression.mvInternalDummyVariableName;
                 // For the placeholder variable, 0 is passed to Calc.
                 tempFctDef.xmin = 0;
             }

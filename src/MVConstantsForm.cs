@@ -58,12 +58,12 @@ namespace MVs2
 
             // das erste Element einfügen
             this.listBoxSysConstants.Items.Add ( "pi" );
-            // pi and e are displayed only. Their values are written in literally and are not taken
-            // from this list.
-            this.listBoxSysValues.Items.Add ( MVExpression.getValueString ( 3.141592653589793 , null ) );
+            // pi and e are displayed only. The calculator does not take their values from this
+            // list.
+            this.listBoxSysValues.Items.Add ( MVExpression.getValueString ( Math.PI , null ) );
             // das zweite Element einfügen
             this.listBoxSysConstants.Items.Add ( "e" );
-            this.listBoxSysValues.Items.Add ( MVExpression.getValueString ( 2.718281828459045 , null ) );
+            this.listBoxSysValues.Items.Add ( MVExpression.getValueString ( Math.E , null ) );
 
             // Fills the user constant lists from the local copy. No row is selected yet, so the
             // selection stays at -1.

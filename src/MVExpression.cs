@@ -63,8 +63,7 @@ namespace MVs2
         public static double getDoubleFromString(string str_value)
         {
             // Uses the fixed culture, like the overload above, so "1.5" is 1.5 on a German locale too.
-            var d_value = Double.Parse(str_value.Trim(), cultureProvider);
-            return d_value;
+            return Double.Parse(str_value.Trim(), cultureProvider);
         }
 
         public static string getValueString(double d_value, string format = null)

@@ -175,8 +175,8 @@ namespace MVs2
                     change = true;
                     pOrgComment.openCommentDialogAtLoad = checkBoxShowWhenOpen.Checked;
                 }
-                // Ordinal-insensitive culture compare via string.Compare, so a change that
-                // compares equal is not detected.
+                // Culture-sensitive compare via string.Compare, so a change that compares equal
+                // is not detected.
                 if (string.Compare(pOrgComment.commentsText, textBoxComment.Text) != 0)
                 {
                     change = true;
