@@ -29,7 +29,7 @@ namespace MVs2
 		public MVAddConstForm(object sender, MVModel pOM, List<MVConstDefinition> pOCL, string selectedName)
 		{
 			InitializeComponent();
-			base.Icon = new Icon(GetType(), "MVs2_Icon17.ico");
+			Icon = new Icon(GetType(), "MVs2_Icon17.ico");
 			pOrgModel = pOM;
 			pOrgConstList = pOCL;
 			// An empty selectedName opens the dialog blank for a new constant. This lookup is
@@ -124,7 +124,7 @@ namespace MVs2
 					}
 					// The result is set only after the list has changed, so callers can treat OK
 					// as "list modified".
-					base.DialogResult = DialogResult.OK;
+					DialogResult = DialogResult.OK;
 					Close();
 				}
 			}

@@ -125,7 +125,7 @@ namespace MVs2
 		public MVAppearanceForm(object sender, List<MVFctDefinition> pOFL, List<MVDatasetDefinition> pODL)
 		{
 			this.InitializeComponent();
-			base.Icon = new Icon(base.GetType(), "MVs2_Icon17.ico");
+			this.Icon = new Icon(this.GetType(), "MVs2_Icon17.ico");
 			this.localDlgFctList = new List<MVFctDefinition>();
 			this.localDlgDsList = new List<MVDatasetDefinition>();
 			this.pOrgFctList = pOFL;
@@ -374,7 +374,7 @@ namespace MVs2
 				this.localDlgDsList.Clear();
 				if (this.dialogDataChanged)
 				{
-					base.DialogResult = DialogResult.OK;
+					this.DialogResult = DialogResult.OK;
 				}
 				this.Close();
 			}
