@@ -383,7 +383,7 @@ namespace MVs2
                                 field = line.Split(separators, dst.total_columns);
                                 // A short row ends the series. Trailing blank lines therefore stop
                                 // drawing without any error.
-                                if (field.Length < dst.x_column) break;   // zweite Stufe!!!
+                                if (field.Length < dst.x_column) break;   // wenn x_column ausgewählte Spalte nicht erreichbar, Datenreihe beenden
                                 if (field.Length < dst.y_column) break;    // wenn y_column ausgewählte Spalte nicht erreichbar, Datenreihe beenden
 
                                 #region " Übergabe der Werte für mvTrafo "
